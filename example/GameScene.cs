@@ -15,7 +15,6 @@ public class GameScene
 
     public GameScene()
     {
-        // A new run: none of an earlier one's objects or speed.
         GameObject.scene = new();
         Cameramover.multiplayer = 1.0f;
         ball = Add("ball");
@@ -103,7 +102,6 @@ public class GameScene
                 }
                 scene.Run(frames, keys.ToArray());
             }
-            // Button.quit() ends the run.
             if (Application.quit)
             {
                 return;

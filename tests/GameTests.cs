@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.KeyCode;
 
-// One class, run one test at a time: the scene's state is static.
+// One class, as the scene's state is static.
 public class GameTests
 {
     [Theory]
@@ -19,6 +19,8 @@ public class GameTests
         scene.Run(1, keys);
         var at = scene.ball.transform.position;
         Assert.Equal((x, y, z), (MathF.Sign(at.x), MathF.Sign(at.y), MathF.Sign(at.z)));
+        var spin = scene.ball.transform.GetComponent<Rigidbody>().angularVelocity;
+        Assert.Equal((z, -x), (MathF.Sign(spin.x), MathF.Sign(spin.z)));
     }
 
     [Fact]
