@@ -16,7 +16,7 @@ public class GameScene
     public GameScene()
     {
         GameObject.scene = new();
-        Cameramover.multiplayer = 1.0f;
+        Cameramover.multiplier = 1.0f;
         ball = Add("ball");
         ball.AddComponent<Rigidbody>();
         ball.AddComponent<Playercontroller>();
@@ -64,7 +64,7 @@ public class GameScene
         var at = ball.transform.position;
         var shown = gameOver.activeSelf ? " (shown)" : "";
         return $"frame {frames}  ball ({at.x:F2}, {at.y:F2}, {at.z:F2})  camera z {camera.transform.position.z:F2}"
-            + $"  speed {Cameramover.multiplayer:F4}  {score.text}  {cameraText.text}{shown}"
+            + $"  speed {Cameramover.multiplier:F4}  {score.text}  {cameraText.text}{shown}"
             + $"  span x {span.transform.position.x:F1}  roads {Laid("road").Count()}  mountains {Laid("mountain").Count()}";
     }
 

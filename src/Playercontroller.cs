@@ -15,22 +15,22 @@ public class Playercontroller : MonoBehaviour
         {
             // Forward push grows with the camera multiplier, so the ball can keep up as the camera
             // speeds up.
-            rb.AddForce(Vector3.forward * multiplayer * Cameramover.multiplayer);
+            rb.AddForce(Vector3.forward * multiplayer * Cameramover.multiplier);
             rb.AddTorque(Vector3.right * multiplayer / 2);
         }
         else if (Input.GetKey(KeyCode.S))
         {
-            rb.AddForce(-Vector3.forward * multiplayer * Cameramover.multiplayer);
+            rb.AddForce(-Vector3.forward * multiplayer * Cameramover.multiplier);
             rb.AddTorque(-Vector3.right * multiplayer / 2);
         }
         else if (Input.GetKey(KeyCode.D))
         {
-            rb.AddForce(Vector3.right * multiplayer * Cameramover.multiplayer);
+            rb.AddForce(Vector3.right * multiplayer * Cameramover.multiplier);
             rb.AddTorque(-Vector3.forward * multiplayer / 2);
         }
         else if (Input.GetKey(KeyCode.A))
         {
-            rb.AddForce(-Vector3.right * multiplayer * Cameramover.multiplayer);
+            rb.AddForce(-Vector3.right * multiplayer * Cameramover.multiplier);
             rb.AddTorque(Vector3.forward * multiplayer / 2);
         }
         // Jump is checked separately, so it combines with any direction and is applied every

@@ -13,7 +13,7 @@ public class Score : MonoBehaviour
         {
             // Score is distance times the current speed multiplier, so the same distance scores
             // more later on.
-            score = (int)(transform.position.z * Cameramover.multiplayer);
+            score = (int)(transform.position.z * Cameramover.multiplier);
         }
         txt.text = "Score : " + score;
     }

@@ -28,7 +28,7 @@ public class GameTests
     {
         var scene = new GameScene();
         scene.Run(50);
-        Assert.Equal(1.0099f, Cameramover.multiplayer, 4);
+        Assert.Equal(1.0099f, Cameramover.multiplier, 4);
         Assert.Equal(-0.99f, scene.camera.transform.position.z, 2);
     }
 
@@ -50,7 +50,7 @@ public class GameTests
     public void ScoreIsDistanceTimesSpeedAndHoldsBehindTheStart()
     {
         var scene = new GameScene();
-        Cameramover.multiplayer = 2f;
+        Cameramover.multiplier = 2f;
         scene.ball.transform.position = new(0, 0, 10);
         scene.Run(1);
         Assert.Equal("Score : 20", scene.score.text);
