@@ -23,34 +23,34 @@ public class Roadspawner : MonoBehaviour
         if (prob <= 80 || zPosition == 0f)
         {
             Vector3 spawnPosition = new Vector3(0.0f, 0.0f, zPosition);
-            GameObject car;
+            GameObject road;
             // This reuses the same roll, so only 0-80 arrive here: road1 gets 66-80, roadbroken
             // 33-65, road2 0-32.
             if (prob >= 66)
             {
-                car = Instantiate(road1, spawnPosition, Rotation);
+                road = Instantiate(road1, spawnPosition, Rotation);
             }
             else if (prob >= 33)
             {
-                car = Instantiate(roadbroken, spawnPosition, Rotation);
+                road = Instantiate(roadbroken, spawnPosition, Rotation);
             }
             else
             {
-                car = Instantiate(road2, spawnPosition, Rotation);
+                road = Instantiate(road2, spawnPosition, Rotation);
             }
             // A fresh roll mirrors a third of pieces on y, a third on x, and leaves the rest
             // unflipped.
             prob = Random.Range(0, 100);
-            float x = car.transform.localScale.x;
+            float x = road.transform.localScale.x;
             if (prob >= 66)
             {
                 Vector3 scale = new Vector3(x, -x, x);
-                car.transform.localScale = scale;
+                road.transform.localScale = scale;
             }
             else if (prob >= 33)
             {
                 Vector3 scale = new Vector3(-x, x, x);
-                car.transform.localScale = scale;
+                road.transform.localScale = scale;
             }
             // Advance one piece length; a skipped piece advances only 5.02, leaving a shorter gap.
             zPosition += 11.02f;
