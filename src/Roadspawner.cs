@@ -73,8 +73,7 @@ public class Roadspawner : MonoBehaviour
         Quaternion rot = Quaternion.Euler(-90, 0, rotZ);
         GameObject mountain = Instantiate(mountain1, mountainpos, rot);
         float scale = Random.Range(150f, 250f);
-        Vector3 scalo = new Vector3(scale, scale, scale);
-        mountain.transform.localScale = scalo;
+        mountain.transform.localScale = new Vector3(scale, scale, scale);
         zPositionleft += Random.Range(6f, 9f);
     }
     void mountainright()
@@ -84,8 +83,7 @@ public class Roadspawner : MonoBehaviour
         Quaternion rot = Quaternion.Euler(-90, 0, rotZ);
         GameObject mountain = Instantiate(mountain1, mountainpos, rot);
         float scale = Random.Range(150f, 300f);
-        Vector3 scalo = new Vector3(scale, scale, scale);
-        mountain.transform.localScale = scalo;
+        mountain.transform.localScale = new Vector3(scale, scale, scale);
         zPositionright += Random.Range(6f, 9f);
     }
 }
